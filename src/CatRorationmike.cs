@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Mirrors the sprite toward the cursor. The threshold is a raw screen pixel x value, so it shifts
+/// with resolution.
+/// </summary>
+public class CatRorationmike : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 tsugaru = Input.mousePosition;
+
+        Vector3 scale = this.gameObject.transform.localScale;
+
+        // Right of 200 px flips the sprite. Setting scale.x to ±1 throws away any other x scale.
+        if (tsugaru.x > 200)
+        {
+            scale.x = -1f;
+            this.gameObject.transform.localScale = scale;
+        }
+        else
+        {
+            scale.x = 1f;
+            this.gameObject.transform.localScale = scale;
+        }
+    }
+}
