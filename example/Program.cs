@@ -151,23 +151,23 @@ public static class Program
                 continue;
             }
             float[] numbers = words.Skip(1).Select(w => float.TryParse(w, out float n) ? n : float.NaN).ToArray();
-            bool given(int count) => numbers.Length == count && !numbers.Any(float.IsNaN);
-            if (words[0] == "wait" && given(1))
+            bool Given(int count) => numbers.Length == count && !numbers.Any(float.IsNaN);
+            if (words[0] == "wait" && Given(1))
             {
                 for (int frame = 0; frame < Math.Round(numbers[0] / Time.deltaTime); frame++)
                 {
                     EngineHost.Step();
                 }
             }
-            else if (words[0] == "move" && given(2))
+            else if (words[0] == "move" && Given(2))
             {
                 EngineHost.MoveMouse(numbers[0], numbers[1]);
             }
-            else if (words[0] == "click" && given(2))
+            else if (words[0] == "click" && Given(2))
             {
                 EngineHost.Click(numbers[0], numbers[1]);
             }
-            else if (words[0] == "show" && given(0))
+            else if (words[0] == "show" && Given(0))
             {
                 Show();
             }

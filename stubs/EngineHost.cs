@@ -37,14 +37,8 @@ namespace UnityEngine
         {
             MoveMouse(x, y);
             mouseDown = true;
-            try
-            {
-                Step();
-            }
-            finally
-            {
-                mouseDown = false;
-            }
+            Step();
+            mouseDown = false;
         }
 
         /// <summary>Runs one frame of Time.deltaTime.</summary>
