@@ -154,10 +154,7 @@ public static class Program
             bool Given(int count) => numbers.Length == count && !numbers.Any(float.IsNaN);
             if (words[0] == "wait" && Given(1))
             {
-                for (int frame = 0; frame < Math.Round(numbers[0] / Time.deltaTime); frame++)
-                {
-                    EngineHost.Step();
-                }
+                Wait(numbers[0]);
             }
             else if (words[0] == "move" && Given(2))
             {
@@ -175,6 +172,15 @@ public static class Program
             {
                 Console.WriteLine(Commands);
             }
+        }
+    }
+
+    /// <summary>Runs frames for that many seconds.</summary>
+    public static void Wait(float seconds)
+    {
+        for (int frame = 0; frame < Math.Round(seconds / Time.deltaTime); frame++)
+        {
+            EngineHost.Step();
         }
     }
 

@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Program;
 
 // The stand-in engine's state is static.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -27,14 +28,6 @@ public class GameTests
         string text = printed.ToString();
         printed.GetStringBuilder().Clear();
         return text;
-    }
-
-    static void Wait(float seconds)
-    {
-        for (int frame = 0; frame < Math.Round(seconds / Time.deltaTime); frame++)
-        {
-            EngineHost.Step();
-        }
     }
 
     static void Until(Func<bool> done)
