@@ -102,10 +102,9 @@ public class GameSceneDirector : MonoBehaviour
             }
         }
 
-        // This narrow 0.1 s window catches the frame the countdown crosses zero. The decrement
-        // moves it to about -1 so the block never fires again. A frame longer than 0.1 s would
-        // step past the window and the game would never start.
-        if(this.countDown <= 0 & this.countDown >= -0.1)
+        // This window catches the frame the countdown crosses zero, even a frame of up to a
+        // second. The decrement moves it to -1 or below so the block never fires again.
+        if(this.countDown <= 0 & this.countDown > -1)
         {
             this.countDown--;
 

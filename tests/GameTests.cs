@@ -157,6 +157,19 @@ public class GameTests
     }
 
     [Fact]
+    public void ARoundStartsWhenALongFrameCrossesZero()
+    {
+        EngineHost.Load("GameScene");
+        GameSceneDirector director = Get<GameSceneDirector>("GameSceneDirector");
+        Until(() => director.countDown > 0 && director.countDown <= 0.02f);
+
+        // A 0.2 s frame: the stand-in's frames are 0.02 s, so the other 0.18 s goes on the timer here.
+        director.countDown -= 0.18f;
+        EngineHost.Step();
+        Assert.True(director.gameActive);
+    }
+
+    [Fact]
     public void CatsRiseOneUnitFromHalfToOneAndAHalfSecondsAndComeBackDown()
     {
         StartRound(0.45f);
