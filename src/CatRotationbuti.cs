@@ -15,12 +15,12 @@ public class CatRotationbuti : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 tsugaru = Input.mousePosition;
+        Vector3 mousePosition = Input.mousePosition;
 
         Vector3 scale = this.gameObject.transform.localScale;
 
         // Right of 1700 px flips the sprite. Setting scale.x to ±1 throws away any other x scale.
-        if (tsugaru.x > 1700)
+        if (mousePosition.x > 1700)
         {
             scale.x = -1f;
             this.gameObject.transform.localScale = scale;

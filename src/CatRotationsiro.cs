@@ -15,12 +15,12 @@ public class CatRotationsiro : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 tsugaru = Input.mousePosition;
+        Vector3 mousePosition = Input.mousePosition;
 
         Vector3 scale = this.gameObject.transform.localScale;
 
         // Right of 1450 px flips the sprite. Setting scale.x to ±1 throws away any other x scale.
-        if (tsugaru.x > 1450)
+        if (mousePosition.x > 1450)
         {
             scale.x = -1f;
             this.gameObject.transform.localScale = scale;

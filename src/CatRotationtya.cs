@@ -11,21 +11,21 @@ public class CatRotationtya : MonoBehaviour
     void Update()
         
     {
-        Vector3 transform = Input.mousePosition;
-        Vector3 animationTransform = this.gameObject.transform.localScale;
+        Vector3 mousePosition = Input.mousePosition;
+        Vector3 scale = this.gameObject.transform.localScale;
 
         // The mouse position is in screen pixels, so this fixed 480 threshold does not scale with
         // the screen width. The sprite is mirrored by x = -1 while the cursor is right of it.
-        if(transform.x > 480.0f)
+        if(mousePosition.x > 480.0f)
         {
             // This sets the scale's x magnitude to exactly 1, overwriting any other scale.
-            animationTransform.x = -1;
-            this.gameObject.transform.localScale = animationTransform;
+            scale.x = -1;
+            this.gameObject.transform.localScale = scale;
         }
         else
         {
-            animationTransform.x = 1;
-            this.gameObject.transform.localScale = animationTransform;
+            scale.x = 1;
+            this.gameObject.transform.localScale = scale;
         }
     }
 }
