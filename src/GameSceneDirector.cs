@@ -49,9 +49,9 @@ public class GameSceneDirector : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GameObject catcontroller = GameObject.Find("Main Camera");
+        GameObject mainCamera = GameObject.Find("Main Camera");
 
-        this.cattouch = catcontroller.GetComponent<CatTouch>();
+        this.cattouch = mainCamera.GetComponent<CatTouch>();
 
         GameObject scenefadein = GameObject.Find("Panel");
 
