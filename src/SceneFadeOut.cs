@@ -17,7 +17,7 @@ public class SceneFadeOut : MonoBehaviour
 
     void Start()
     {
-        // An AudioSource must be on this same object, or line 100 throws.
+        // An AudioSource must be on this same object, or changeScene throws.
         audiosource = GetComponent<AudioSource>();
     }
 
